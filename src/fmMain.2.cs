@@ -9,7 +9,6 @@ using System.IO;
 using RemoteTrace.Component.Client;
 
 using clsImgAggrPrj;
-using PointPickViewer.Class;
 
 namespace PointPickViewer
 {

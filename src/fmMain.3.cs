@@ -563,10 +563,10 @@ namespace PointPickViewer
                     if (clsCommonUtil.checkDoubleValueEnable(m_cMainXRange.Min) == false ||
                     clsCommonUtil.checkDoubleValueEnable(m_cMainXRange.Max) == false)
                     {
-                        double dStart, dEnd;
+                        double dStart = 0, dEnd = 0;
                         // When no X range is set, the full measured X range is used. If that
                         // lookup fails, the range stays invalid and the whole width is counted.
-                        if (GetAllRangeX(out dStart, out dEnd) == true)
+                        if (GetAllRangeX(ref dStart, ref dEnd) == true)
                         {
                             m_cMainXRange = new clsDblRange(dStart, dEnd);
                         }
@@ -624,7 +624,7 @@ namespace PointPickViewer
 
                             bool bErrDataIntr = false; // 干渉データ
                             int currentCountPoint = 0;
-                            Series sr = GetSeriesMainData(i, m_bLogX, m_bLogY, iRamX, iXMaxAdd, out bErrDataIntr, out currentCountPoint);
+                            Series sr = GetSeriesMainData(i, m_bLogX, m_bLogY, iRamX, iXMaxAdd, ref bErrDataIntr, ref currentCountPoint);
                             // 表示
                             chtMain.Series.Add(sr);
 
@@ -722,7 +722,7 @@ namespace PointPickViewer
             {
                 // Each series is added only when its bit is set in the graph switch flags, so
                 // both, one or none can be shown.
-                if ((m_emGraphSwitch & emGraphSwitch.graph) > 0)
+                if ((m_emGraphSwitch & emGraphSwitch.PointPick) > 0)
                 {
                     // データをセット
                     Series srPointPick = GetSeriesPointPickData(m_cPointData);

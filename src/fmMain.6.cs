@@ -4,7 +4,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Windows.Forms;
 
 using clsImgAggrPrj;
-using RemoteTrance;
+using RemoteTrace;
 
 namespace PointPickViewer
 {
@@ -239,12 +239,12 @@ namespace PointPickViewer
                 return;
             }
 
-            // Only DataSend carries a point and a file list; every other command is sent with 0
+            // Only DataSet carries a point and a file list; every other command is sent with 0
             // and an empty array.
             double dPt = 0;
             string[] arrFileList = { };
 
-            if (emCommand.Equals(emRemoteTraceCommand.DataSend))
+            if (emCommand.Equals(emRemoteTraceCommand.DataSet))
             {
                 dPt = (double)ntbDebugPoint.Value;
                 arrFileList = GetDebugSendFile();
@@ -392,7 +392,7 @@ namespace PointPickViewer
 
             cmbDebugCommand.Items.Clear();
             cmbDebugCommand.Items.Add(emRemoteTraceCommand.Debug_Attenon.ToString());
-            cmbDebugCommand.Items.Add(emRemoteTraceCommand.DataSend.ToString());
+            cmbDebugCommand.Items.Add(emRemoteTraceCommand.DataSet.ToString());
             cmbDebugCommand.Items.Add(emRemoteTraceCommand.TraceEnd.ToString());
             cmbDebugCommand.Items.Add(emRemoteTraceCommand.Debug_AddLog.ToString());
             cmbDebugCommand.Items.Add(emRemoteTraceCommand.Debug_Resend.ToString());
@@ -495,11 +495,11 @@ namespace PointPickViewer
 
             // This tests m_emGraphSwitch, not the emSwitch argument, so the argument has no
             // effect.
-            if ((m_emGraphSwitch & emGraphSwitch.OnlyPointPick) > 0)
+            if ((m_emGraphSwitch & emGraphSwitch.PointPick) > 0)
             {
                 ckbSwitchPointPick.Checked = true;
             }
-            if ((m_emGraphSwitch & emGraphSwitch.OnlyTransmittance) > 0)
+            if ((m_emGraphSwitch & emGraphSwitch.Transmittance) > 0)
             {
                 ckbSwitchTransmittance.Checked = true;
             }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 
-using clsImgAggrPrj.PointPickViewer;
 
 namespace PointPickViewer
 {

@@ -10,7 +10,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using clsImgAggrPrj;
-using RemoteTrance;
+using RemoteTrace;
 
 namespace PointPickViewer
 {
@@ -546,7 +546,7 @@ namespace PointPickViewer
       lblTotalPoint.Visible = true;
       this.lblOutputType.Left = this.lblH_OutputType.Left + this.lblH_OutputType.Width + 2;
       this.lblPoint.Left = this.lblH_Point.Left + this.lblH_Point.Width + 2;
-      SetPickInfo();
+      SetPickInfo(m_emOutputType, m_dPoint, true);
       this.dgvFileList.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
       //+++ point pick情報 -----
 
@@ -604,7 +604,7 @@ namespace PointPickViewer
 
       this.m_iMainPlotMax = (int)ntbPlotMax.Value;
       lblPlotMax_SetText(this.m_iMainPlotMax);
-      lblRangeX_SetText(this.m_cMainXRange);
+      lblRangeX_SetText(this.m_cMainXRange, true);
       this.tsMem.Visible = this.m_bDebug;
       this.grpDebug.Enabled = this.m_bDebug;
       clsGuiUtil.dgv_Clear(this.dgvDebugSendData);
@@ -642,7 +642,7 @@ namespace PointPickViewer
 
       clsGuiUtil.lblFileNum_SetText(this.lblFileNum, this.dgvFileList, 0);
 
-      lblH_Q_SetText();
+      lblH_Q_SetText(m_emOutputType, true);
       SetDetailInfo(-1);
 
       this.lblMainPrev.Cursor = Cursors.Hand;

@@ -7,7 +7,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Collections.Generic;
 using clsImgAggrPrj;
 using System.Linq;
-using RemoteTrance;
+using RemoteTrace;
 
 
 namespace PointPickViewer
@@ -84,7 +84,7 @@ namespace PointPickViewer
             if (m_arrPlotData.Count > 0) {
                 string sMsg = "Data analysing ...";
                 SetStatuslbl(sMsg);
-                tsProgress_Set(m_arrPlotData.Count);
+                tsProgress_Set(m_arrPlotData.Count, 0);
                 tsProgress_Visible(true);
                 // The data is cleared before rebuilding, so repeated calls do not accumulate
                 // entries. Entries whose parameters come back null are skipped, so the result can
