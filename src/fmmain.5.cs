@@ -21,7 +21,7 @@ namespace PointPickViewer
             // run on the UI thread.
             switch((emRemoteTraceCommand)iCommand){
                 case emRemoteTraceCommand.ViewerOpen:
-                    Show();
+                    this.Invoke(new RemoteTraceDelegate(Show));
                     break;
                 case emRemoteTraceCommand.ViewerClose:
                     RemoteFormClose();
