@@ -1173,9 +1173,9 @@ namespace PointPickViewer
                     emOutputType outpuType = (emOutputType)(-1);
                     // The first file that loaded sets the output type that all later files must
                     // match.
-                    if (m_arrPlotData.Count > 0)
+                    if (list.Count > 0)
                     {
-                        outpuType = m_arrPlotData[0].OutputType;
+                        outpuType = list[0].OutputType;
                     }
 
                     if (LoadPlotFile(file, outpuType, ref dat, ref msg))
