@@ -44,12 +44,12 @@ namespace clsImgAggrPrj
             Max = dMax;
         }
 
-        public bool Contains(double dValue)
+        internal bool Contains(double dValue)
         {
             return Min <= dValue && dValue <= Max;
         }
 
-        public bool IsEnable()
+        internal bool IsEnable()
         {
             return clsCommonUtil.checkDoubleValueEnable(Min) && clsCommonUtil.checkDoubleValueEnable(Max);
         }
