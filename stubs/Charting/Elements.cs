@@ -188,8 +188,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class Legend : ChartNamedElement
     {
-        public Legend() { }
-
         public Legend(string sName)
         {
             Name = sName;
