@@ -39,7 +39,7 @@ namespace clsImgAggrPrj
             NumericUpDown ntb = (NumericUpDown)sender;
             if (ntb.Text.Trim().Length == 0)
             {
-                ntb.Text = ntb.Value.ToString("F" + ntb.DecimalPlaces.ToString());
+                ntb.Text = ntb.Value.ToString(clsCommonUtil.getFormatToString(ntb.DecimalPlaces));
             }
         }
 
