@@ -749,9 +749,6 @@ namespace PointPickViewer
                         // グリッドを選択されていない状態にする
                         clsGuiUtil.dgv_ClearSelection(dgvFileList);
 
-                        // グリッドをイベントに登録
-                        dgvFileList.RowEnter += new DataGridViewCellEventHandler(dgvFileList_RowEnter);
-
                         // 持ち越し選択を立てる
                         if (m_iSelectIndex >= 0)
                         {
@@ -785,6 +782,10 @@ namespace PointPickViewer
                 {
                     sLog = "fDrawData Err: " + ex.Message;
                 }
+
+                // グリッドをイベントに登録
+                // This runs after a failed draw too.
+                dgvFileList.RowEnter += new DataGridViewCellEventHandler(dgvFileList_RowEnter);
 
                 // コントロールロック
                 LockControl(false);

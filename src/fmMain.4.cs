@@ -131,7 +131,8 @@ namespace PointPickViewer
 
             LockControl(true);
 
-            // RowEnter is detached during loading and re-attached only on the success path.
+            // RowEnter is detached during loading and re-attached on the success path, or when the
+            // sort fails.
             dgvFileList.RowEnter -= new DataGridViewCellEventHandler(dgvFileList_RowEnter); // データ処理中にイベントに入らないようにする。（処理と同時にイベントが入ることがあるため、これを入れる。
 
             List<string> list = new List<string>();
@@ -141,6 +142,9 @@ namespace PointPickViewer
             if (!clsCommonUtil.sortList(arrFileList, ref list, ref err))
             {
                 clsCommonUtil.showMsg(err, 0);
+                dgvFileList.RowEnter += new DataGridViewCellEventHandler(dgvFileList_RowEnter);
+                LockControl(false);
+                pnlAction_SetVisible(false, "");
                 return;
             }
 
@@ -889,7 +893,7 @@ namespace PointPickViewer
             using (Graphics g = Graphics.FromImage(bmp))
             using (SolidBrush brush = new SolidBrush(cl))
             {
-                g.FillRectangle(new SolidBrush(Color.White), 0, 0, 15, NUM_CHT_MAIN_STEP);
+                g.FillRectangle(Brushes.White, 0, 0, 15, NUM_CHT_MAIN_STEP);
                 g.FillRectangle(brush, 1, 1, 13, 8);
             }
             return bmp;

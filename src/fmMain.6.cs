@@ -376,7 +376,8 @@ namespace PointPickViewer
             sLog = sLog + "Cmd=" + sCommand + ", ";
             sLog = sLog + "Pt=" + e.Point.ToString() + ", ";
             sLog = sLog + "File=" + e.FileList.Length.ToString() + "\r\n";
-            txtLog_SetLog(sLog);
+            // A trace event arrives on the IPC thread, so the log is written through Invoke.
+            this.Invoke(new Action<string>(txtLog_SetLog), sLog);
 
             ReceiveCommand(e.Command, e.Point, e.FileList);
 

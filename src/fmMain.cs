@@ -241,9 +241,9 @@ namespace PointPickViewer
         {
           StartServer(m_sProcessName, m_sProcessMarshal);
         }
-        // The Location= value is passed through PointToClient before it is assigned. Without a
+        // The Location= value is a screen position and is assigned as it is. Without a
         // Location= argument the point is (0,0).
-        Point pLocation = this.PointToClient(m_pLocation);
+        Point pLocation = m_pLocation;
         this.Location = pLocation;
       }
       else

@@ -268,10 +268,17 @@ namespace PointPickViewer
                 g.DrawImage(bmp, 0, iTop, iWidth, iHeight);
             }
 
-            // The file is written before either bitmap is disposed.
-            Map.Save(file, imgFormat);
-            bmp.Dispose();
-            Map.Dispose();
+            // The file is written before either bitmap is disposed. Both are disposed when the
+            // save fails too.
+            try
+            {
+                Map.Save(file, imgFormat);
+            }
+            finally
+            {
+                bmp.Dispose();
+                Map.Dispose();
+            }
             bmp = null;
             Map = null;
         }
@@ -299,18 +306,25 @@ namespace PointPickViewer
                 chtMain.ChartAreas[0].AxisY.LabelStyle.Font = chtMain.ChartAreas[0].AxisX.LabelStyle.Font;
                 chtMain.ChartAreas[0].AxisX.TitleFont = chtMain.ChartAreas[0].AxisX.LabelStyle.Font;
                 chtMain.ChartAreas[0].AxisY.TitleFont = chtMain.ChartAreas[0].AxisX.LabelStyle.Font;
-                SaveControlImage(chtMain, sFile);
+                // The chart is restored even when the image can't be saved.
+                try
+                {
+                    SaveControlImage(chtMain, sFile);
+                }
+                finally
+                {
+                    //Plot サイズ復旧
+                    chtMain.Width = iWidth;
+                    chtMain.Height = iHeight;
+                    chtMain.ChartAreas[0].AxisX.LabelStyle.Font.Dispose();
+                    chtMain.ChartAreas[0].AxisX.LabelStyle.Font = orgFont;
+                    chtMain.ChartAreas[0].AxisY.LabelStyle.Font = orgFont;
+                    chtMain.ChartAreas[0].AxisX.TitleFont = orgFont;
+                    chtMain.ChartAreas[0].AxisY.TitleFont = orgFont;
 
-                //Plot サイズ復旧
-                chtMain.Width = iWidth;
-                chtMain.Height = iHeight;
-                chtMain.ChartAreas[0].AxisX.LabelStyle.Font = orgFont;
-                chtMain.ChartAreas[0].AxisY.LabelStyle.Font = orgFont;
-                chtMain.ChartAreas[0].AxisX.TitleFont = orgFont;
-                chtMain.ChartAreas[0].AxisY.TitleFont = orgFont;
-
-                chtMain.AntiAliasing = AntiAliasingStyles.None;
-                clsGuiUtil.EndUpdate(chtMain);
+                    chtMain.AntiAliasing = AntiAliasingStyles.None;
+                    clsGuiUtil.EndUpdate(chtMain);
+                }
                 bRet = true;
 
             }
@@ -752,7 +766,7 @@ namespace PointPickViewer
         {
             //DEBUGモード表示
             //Altキー Ctrlキー Dキーを押している時
-            if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt && (Control.ModifierKeys & Keys.Control) == Keys.Control && (e.KeyData & Keys.D) == Keys.D)
+            if ((Control.ModifierKeys & Keys.Alt) == Keys.Alt && (Control.ModifierKeys & Keys.Control) == Keys.Control && e.KeyCode == Keys.D)
             {
                 // Debug mode is one-way. Nothing here turns it off again.
                 if (!(m_bDebug)) {
@@ -882,6 +896,7 @@ namespace PointPickViewer
                 }
                 else
                 {
+                    m_iSelectIndex = e.RowIndex;
                     m_bSelectPlotOn = true;
                 }
 

@@ -73,17 +73,17 @@ namespace PointPickViewer.Tests
             {
                 string sDir = Ui.TempDir();
                 string sPng = Path.Combine(sDir, "plot.png"), sDat = Path.Combine(sDir, "3d.dat");
-                Action<Form> capture = f =>
+                Func<string, Action<Form>> capture = sFile => f =>
                 {
                     Assert.Equal(v.Get<Control>("chtMain").Width, (int)Ui.Field<NumericUpDown>(f, "ntbWidth").Value);
                     Ui.Field<NumericUpDown>(f, "ntbWidth").Value = 400;
                     Ui.Field<NumericUpDown>(f, "ntbHeight").Value = 300;
                     Ui.Field<NumericUpDown>(f, "ntbFontSize").Value = 12;
-                    Ui.Field<TextBox>(f, "txtFile").Text = sPng;
+                    Ui.Field<TextBox>(f, "txtFile").Text = sFile;
                     Ui.Field<Button>(f, "btnOK").PerformClick();
                 };
                 Assert.Equal(new[] { "Output 3D data", "Output plot image", "Save 3d plot data", "The output was completed." },
-                             Ui.Answer(() => v.Click("btn3dOutput"), OutputSetting(true, true), capture, Ui.FileName(sDat), Ui.Ok));
+                             Ui.Answer(() => v.Click("btn3dOutput"), OutputSetting(true, true), capture(sPng), Ui.FileName(sDat), Ui.Ok));
 
                 using (Bitmap bmp = new Bitmap(sPng))
                 {
@@ -97,8 +97,14 @@ namespace PointPickViewer.Tests
                         }
                     Assert.True(iColoured > 20, "the image shows no curve");
                 }
-                // the chart is back at its own size after the capture
-                Assert.NotEqual(400, v.Get<Control>("chtMain").Width);
+                // the chart is back at its own size after the capture, also when the save fails
+                Control cht = v.Get<Control>("chtMain");
+                int iWidth = cht.Width;
+                Assert.NotEqual(400, iWidth);
+                string sMsg = Ui.Answer(() => v.Click("btn3dOutput"), OutputSetting(true, false),
+                                        capture(Path.Combine(sDir, "missing", "plot.png")), Ui.Ok).Last();
+                Assert.StartsWith("[image] ", sMsg);
+                Assert.Equal(iWidth, cht.Width);
 
                 string[] arrLine = Read(sDat);
                 Assert.Contains("# Type: Point pick 3d data", arrLine);

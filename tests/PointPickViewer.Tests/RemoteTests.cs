@@ -64,6 +64,8 @@ namespace PointPickViewer.Tests
         {
             string sProcess = Unique("ppv");
             Viewer v = new Viewer("External=true", "Process=" + sProcess, "Marshal=" + sProcess, "Interval=100");
+            // the log is written on the UI thread, not on the IPC thread the command arrives on
+            v.Get<TextBox>("txtLog").TextChanged += (s, e) => Assert.False(v.Get<TextBox>("txtLog").InvokeRequired);
             Send(sProcess, emRemoteTraceCommand.DataSet, 0.052, Ui.Data("p01.dat"), Ui.Data("p02.dat"));
             Assert.Contains("[Monitor]", v.Form.Text);
             Ui.Pump(300);
