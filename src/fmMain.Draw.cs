@@ -597,10 +597,8 @@ namespace PointPickViewer
 
 
                     // 表示グラフのデータ位置
-                    int iPointDepth = 300;
-                    int iPointGapDepth = CHART_MAIN_GAPDEPTH; // 700
-                    chtMain.ChartAreas[0].Area3DStyle.PointDepth = iPointDepth;
-                    chtMain.ChartAreas[0].Area3DStyle.PointGapDepth = iPointGapDepth;
+                    chtMain.ChartAreas[0].Area3DStyle.PointDepth = CHART_MAIN_DEPTH;
+                    chtMain.ChartAreas[0].Area3DStyle.PointGapDepth = CHART_MAIN_GAPDEPTH;
 
                     #endregion // 表示データ範囲を指定
 

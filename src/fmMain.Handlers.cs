@@ -269,8 +269,8 @@ namespace PointPickViewer
             Console.WriteLine("-->btnReset_Click");
             clsGuiUtil.BeginUpdate(chtMain);
             // These are the default 3D tilt values: inclination 8 and rotation 9.
-            chtMain.ChartAreas[0].Area3DStyle.Inclination = 8;
-            chtMain.ChartAreas[0].Area3DStyle.Rotation = 9;
+            chtMain.ChartAreas[0].Area3DStyle.Inclination = CHAR_DEF_INCLINATION;
+            chtMain.ChartAreas[0].Area3DStyle.Rotation = CHAR_DEF_ROTATION;
 
             clsGuiUtil.EndUpdate(chtMain);
 

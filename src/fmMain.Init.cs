@@ -303,12 +303,12 @@ namespace PointPickViewer
             chtMain.ChartAreas[0].Area3DStyle.Enable3D = true;
             chtMain.ChartAreas[0].Area3DStyle.WallWidth = 1;
             chtMain.ChartAreas[0].Area3DStyle.LightStyle = LightStyle.None;
-            chtMain.ChartAreas[0].Area3DStyle.Inclination = 8;
-            chtMain.ChartAreas[0].Area3DStyle.Rotation = 9;
+            chtMain.ChartAreas[0].Area3DStyle.Inclination = CHAR_DEF_INCLINATION;
+            chtMain.ChartAreas[0].Area3DStyle.Rotation = CHAR_DEF_ROTATION;
             // PointDepth and the gap depth set the thickness of each file's layer along the depth
             // axis of the 3D chart.
             chtMain.ChartAreas[0].Area3DStyle.PointGapDepth = CHART_MAIN_GAPDEPTH;
-            chtMain.ChartAreas[0].Area3DStyle.PointDepth = 300;
+            chtMain.ChartAreas[0].Area3DStyle.PointDepth = CHART_MAIN_DEPTH;
 
             // 影をつけない
             chtMain.ChartAreas[0].ShadowColor = Color.Empty;

@@ -516,7 +516,7 @@ namespace PointPickViewer
     /// </summary>
     private void SetControl()
     {
-      this.m_sAppTitle = "PointPickViewer " + VERSION;
+      this.m_sAppTitle = APPLICATION + " " + VERSION;
       SetTitleStatus();
 
       InitStringColor();
