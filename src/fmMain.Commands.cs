@@ -914,8 +914,7 @@ namespace PointPickViewer
             if (m_arrPlotData.Count > 0)
             {
                 clsGuiUtil.BeginUpdate(dgvFileList);
-                int iSelectIndex = e.RowIndex;
-                m_iSelectIndex = iSelectIndex;
+                m_iSelectIndex = e.RowIndex;
                 // Entering the same row as m_iSelectBefIndex toggles the highlight, while a
                 // different row always turns it on.
                 if (m_iSelectIndex == m_iSelectBefIndex)

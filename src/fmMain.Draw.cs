@@ -510,7 +510,7 @@ namespace PointPickViewer
                 int iVal = (int)Math.Abs(rand.Next() % (double)iStep);
                 iSum += iVal;
             }
-            return (int)Math.Abs(iSum % iStep);
+            return Math.Abs(iSum % iStep);
         }
 
 
@@ -592,8 +592,6 @@ namespace PointPickViewer
                     // 表示縦ライン
                     int iMaxX = iMax - iMin;
                     GetThinningOutParam(iDataSize, iMaxX, out iXMaxAdd, out iZMaxAdd);
-                    // Currently unused in the loop below.
-                    int iShowLineStep = iMaxX / iZMaxAdd;
 
 
                     // 表示グラフのデータ位置

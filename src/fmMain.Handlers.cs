@@ -96,7 +96,7 @@ namespace PointPickViewer
                                 + btnOpenSetting.Top + btnOpenSetting.Width
                                 + 15;
 
-            ntbPlotMax.Value = (decimal)m_iMainPlotMax;
+            ntbPlotMax.Value = m_iMainPlotMax;
             double dStart = 0;
             double dLast = 0;
             
@@ -595,8 +595,7 @@ namespace PointPickViewer
         {
             // The format adds thousands separators and always shows at least one digit, so 0
             // displays as "0".
-            string sShow = "Total: " + iPoint.ToString("#,###,###,##0");
-            lblTotalPoint.Text = sShow;
+            lblTotalPoint.Text = "Total: " + iPoint.ToString("#,###,###,##0");
         }
 
         /// <summary>

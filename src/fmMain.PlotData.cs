@@ -527,7 +527,7 @@ namespace PointPickViewer
                 iRemCount = 100; // 100pt分描画
 
                 // int数少なかったら、差分の±40データ描画
-                double d = (double)GetEnableNum(arrEnable) / (double)m_arrPlotData[idx].arrData.Length;
+                double d = (double)GetEnableNum(arrEnable) / m_arrPlotData[idx].arrData.Length;
                 if (d < 0.1)
                 {
                     double[] arrDiff = GetDifferentialData(m_arrPlotData[idx].arrData);
@@ -535,7 +535,7 @@ namespace PointPickViewer
 
                     // If the widened set is still under 10%, the random sampling below becomes
                     // coarser: one point in 25 instead of one in 100.
-                    d = (double)GetEnableNum(arrEnable) / (double)m_arrPlotData[idx].arrData.Length;
+                    d = (double)GetEnableNum(arrEnable) / m_arrPlotData[idx].arrData.Length;
                     if (d < 0.1)
                     {
                         iRemCount = 25; // 25ptに間引く
@@ -731,7 +731,7 @@ namespace PointPickViewer
             }
             if (iCount > 0)
             {
-                dRetAve = dSum / (double)iCount;
+                dRetAve = dSum / iCount;
                 retTotalCount = iCount;
             }
             return dRetAve;
@@ -777,9 +777,7 @@ namespace PointPickViewer
 
         private void SetMainPlotStdDiv()
         {
-            double dRetStd = GetDataStdDivY();
-
-            m_dMainPlotColorStdDiv = dRetStd;
+            m_dMainPlotColorStdDiv = GetDataStdDivY();
         }
 
         /// <summary>

@@ -243,8 +243,7 @@ namespace PointPickViewer
         }
         // The Location= value is a screen position and is assigned as it is. Without a
         // Location= argument the point is (0,0).
-        Point pLocation = m_pLocation;
-        this.Location = pLocation;
+        this.Location = m_pLocation;
       }
       else
       {

@@ -82,7 +82,7 @@ namespace PointPickViewer.Tests
             Assert.Contains("[Monitor]", v.Form.Text);
             Assert.True(v.Get<Timer>("tmDraw").Enabled);
 
-            Send((int)99, sProcess);
+            Send(sProcess, (emRemoteTraceCommand)99);
             Assert.Contains("OnTrace --> Cmd=99, Pt=0, File=0", v.Log);
 
             string sFile = Path.Combine(Ui.TempDir(), "remote.dat");
@@ -97,13 +97,6 @@ namespace PointPickViewer.Tests
             Ui.Answer(() => Send(sProcess, emRemoteTraceCommand.ViewerClose), Ui.No);
             Assert.True(v.Form.IsDisposed || !v.Form.Visible);
             v.Dispose();
-        }
-
-        private static void Send(int iCommand, string sProcess)
-        {
-            Task task = Task.Run(() => new clsRemoteTraceClient(sProcess, sProcess).Send(iCommand, 0, new string[0]));
-            Ui.WaitFor(() => task.IsCompleted);
-            task.Wait();
         }
 
         [Fact]
